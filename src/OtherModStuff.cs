@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+
+namespace PupOnHibernation
+{
+	class OtherModStuff
+	{
+		/// <summary>
+		/// Builds the variant part of the spawn data from the parent's character. Returns an empty
+		/// string for characters not listed, so the caller gets no variant entry.
+		/// </summary>
+		public static string handle_pups_plus(Player self)
+		{
+			string data = "";
+
+			// Do base game slugcats
+			if (self.slugcatStats != null && self.slugcatStats.name != null)
+			{
+				// Base game names are checked first, so these characters never reach the modded
+				// checks below.
+				if (self.slugcatStats.name == SlugcatStats.Name.White || self.slugcatStats.name == SlugcatStats.Name.Yellow)
+				{
+					return "Variant<cC>NULL<cB>SpawnData<cC>{Regular}<cB>";
+				}
+				else if (self.slugcatStats.name == SlugcatStats.Name.Red)
+				{
+					return "Variant<cC>Hunterpup<cB>";
+				}
+			}
+
+			// Do modded slugcats
+			if (self.SlugCatClass != null)
+			{
+				if (self.SlugCatClass == MoreSlugcats.MoreSlugcatsEnums.SlugcatStatsName.Gourmand)
+				{
+					return "Variant<cC>Rotundpup<cB>";
+				}
+				else if (self.SlugCatClass == MoreSlugcats.MoreSlugcatsEnums.SlugcatStatsName.Artificer)
+				{
+					// 33 percent yuh
+					int x = UnityEngine.Random.Range(0, 3);
+					// Range(0, 3) yields 0, 1 or 2, so values 0 and 1 give a regular pup and only
+					// 2 gives Hunterpup, about one in three.
+					if (x < 2)
+					{
+						return "Variant<cC>NULL<cB>SpawnData<cC>{Regular}<cB>";
+					}
+					else
+					{
+						return "Variant<cC>Hunterpup<cB>";
+					}
+				}
+				else if (self.SlugCatClass == MoreSlugcats.MoreSlugcatsEnums.SlugcatStatsName.Spear)
+				{
+					// 33 percent yuh
+					int x = UnityEngine.Random.Range(0, 3);
+					if (x < 2)
+					{
+						return "Variant<cC>NULL<cB>SpawnData<cC>{Regular}<cB>";
+					}
+					else
+					{
+						return "Variant<cC>Hunterpup<cB>";
+					}
+				}
+				else if (self.SlugCatClass == MoreSlugcats.MoreSlugcatsEnums.SlugcatStatsName.Rivulet)
+				{
+					return "Variant<cC>Aquaticpup<cB>";
+				}
+				else if (self.SlugCatClass == MoreSlugcats.MoreSlugcatsEnums.SlugcatStatsName.Saint)
+				{
+					return "Variant<cC>Tundrapup<cB>";
+				}
+				else if (self.SlugCatClass.ToString() == "Siren")
+				{
+					return "Variant<cC>Aquaticpup<cB>";
+				}
+				else if (self.SlugCatClass.ToString() == "Varmint")
+				{
+					return "Variant<cC>Aquaticpup<cB>";
+				}
+				else if (self.SlugCatClass.ToString() == "thechampion")
+				{
+					return "Variant<cC>Rotundpup<cB>";
+				}
+				else if (self.SlugCatClass.ToString() == "Cloudtail")
+				{
+					// 50 percent
+					int x = UnityEngine.Random.Range(0, 2);
+					// Range(0, 2) yields 0 or 1, giving each variant about even odds.
+					if (x == 0)
+					{
+						return "Variant<cC>Rotundpup<cB>";
+					}
+					else
+					{
+						return "Variant<cC>Tundrapup<cB>";
+					}
+				}
+			}
+			return data;
+		}
+
+		/// <summary>
+		/// Must stay in step with the variant names returned by handle_pups_plus.
+		/// </summary>
+		public static bool is_pups_plus_string(string pup)
+		{
+			if (pup.Equals("Hunterpup") || pup.Equals("Aquaticpup") || pup.Equals("Rotundpup") || pup.Equals("Tundrapup"))
+			{
+				return true;
+			}
+			return false;
+		}
+
+		public static string handle_bee_cat(Player self)
+		{
+			if (self.SlugCatClass == BeeWorld.BeeEnums.Beecat)
+			{
+				return "Bup<cA>";
+			}
+			return "SlugNPC<cA>";
+		}
+
+		public static string handle_pup_base(Player self, bool is_pups_plus_varient, OptionsMenu options)
+		{
+			string data = "";
+
+			// When adult spawns are allowed nothing is written here unless the character is one of
+			// the three below.
+			if (!options.adult_spawn_pups.Value)
+			{
+				data = "Type<cC>Slugpup<cB>Age<cC>0<cB>";
+			}
+	
+			// These characters overwrite the data set above, so they always get a Stalkerpup type
+			// aged 0 whatever adult_spawn_pups holds.
+			if (self.SlugCatClass.ToString() == "Stalker" || self.SlugCatClass.ToString() == "Reaper" || self.SlugCatClass.ToString() == "Watcher")
+			{
+				data = "Type<cC>Stalkerpup<cB>Age<cC>0<cB>";
+			}
+
+			// The Prioritize flag is only appended when no variant is coming from the other mod.
+			if (!is_pups_plus_varient)
+			{
+				data += "Prioritize<cC>true<cB>";
+			}
+
+			return data;
+		}
+
+		public static string get_pup_match(Player player, Dictionary<string, string[]> slugs_to_pups)
+		{
+			string varient = "";
+
+
+			string player_class = player.SlugCatClass.ToString();
+
+			if (slugs_to_pups.ContainsKey(player_class))
+			{
+				string[] pips = slugs_to_pups[player_class];
+
+				// Range with an int max excludes it, so the index always falls inside the array.
+				// An empty array would make this index out of range.
+				int randome_pip = UnityEngine.Random.Range(0, pips.Length);
+
+				varient = pips[randome_pip];
+			}
+
+			return varient;
+		}
+
+		public static string set_food(string pup_varient, bool pups_plus_enabled)
+		{
+			string data = "";
+
+			// Aquatic and Hunter variants get 3, Rotund gets 4, and every other case, including
+			// when the other mod is off, gets 2.
+			if (pups_plus_enabled)
+			{
+				if (pup_varient.Contains("Variant<cC>Aquaticpup<cB>") || pup_varient.Contains("Variant<cC>Hunterpup<cB>"))
+				{
+					// +3
+					data += "Food<cC>3<cB>";
+				}
+				else if (pup_varient.Contains("Variant<cC>Rotundpup<cB>"))
+				{
+					// +4
+					data += "Food<cC>4<cB>";
+				}
+				else
+				{
+					
+					data += "Food<cC>2<cB>";
+				}
+			}
+			else
+			{
+				
+				data += "Food<cC>2<cB>";
+			}
+
+			return data;
+		}
+	}
+}
