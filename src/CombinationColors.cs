@@ -1,18 +1,8 @@
-using HarmonyLib;
-using SlugBase.Features;
-using static SlugBase.Features.FeatureTypes;
 using BepInEx;
 using Menu;
-using static UnityEngine.ParticleSystem.PlaybackState;
-using RWCustom;
 using System.Runtime.Remoting.Messaging;
 using System.Numerics;
-using SaintStats;
-using HUD;
 using MoreSlugcats;
-using SlugBase;
-using ArenaModeSupplies;
-using Fisobs.Creatures;
 
 namespace PupOnHibernation
 {

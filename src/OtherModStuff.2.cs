@@ -5,7 +5,7 @@ using BeeWorld;
 
 namespace PupOnHibernation;
 
-public static class OtherModStuff
+public static partial class OtherModStuff
 {
     /*
      *  Pups plus

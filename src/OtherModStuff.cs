@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace PupOnHibernation
 {
-	class OtherModStuff
+	partial class OtherModStuff
 	{
 		/// <summary>
 		/// Builds the variant part of the spawn data from the parent's character. Returns an empty
@@ -101,27 +101,6 @@ namespace PupOnHibernation
 			return data;
 		}
 
-		/// <summary>
-		/// Must stay in step with the variant names returned by handle_pups_plus.
-		/// </summary>
-		public static bool is_pups_plus_string(string pup)
-		{
-			if (pup.Equals("Hunterpup") || pup.Equals("Aquaticpup") || pup.Equals("Rotundpup") || pup.Equals("Tundrapup"))
-			{
-				return true;
-			}
-			return false;
-		}
-
-		public static string handle_bee_cat(Player self)
-		{
-			if (self.SlugCatClass == BeeWorld.BeeEnums.Beecat)
-			{
-				return "Bup<cA>";
-			}
-			return "SlugNPC<cA>";
-		}
-
 		public static string handle_pup_base(Player self, bool is_pups_plus_varient, OptionsMenu options)
 		{
 			string data = "";
@@ -144,60 +123,6 @@ namespace PupOnHibernation
 			if (!is_pups_plus_varient)
 			{
 				data += "Prioritize<cC>true<cB>";
-			}
-
-			return data;
-		}
-
-		public static string get_pup_match(Player player, Dictionary<string, string[]> slugs_to_pups)
-		{
-			string varient = "";
-
-
-			string player_class = player.SlugCatClass.ToString();
-
-			if (slugs_to_pups.ContainsKey(player_class))
-			{
-				string[] pips = slugs_to_pups[player_class];
-
-				// Range with an int max excludes it, so the index always falls inside the array.
-				// An empty array would make this index out of range.
-				int randome_pip = UnityEngine.Random.Range(0, pips.Length);
-
-				varient = pips[randome_pip];
-			}
-
-			return varient;
-		}
-
-		public static string set_food(string pup_varient, bool pups_plus_enabled)
-		{
-			string data = "";
-
-			// Aquatic and Hunter variants get 3, Rotund gets 4, and every other case, including
-			// when the other mod is off, gets 2.
-			if (pups_plus_enabled)
-			{
-				if (pup_varient.Contains("Variant<cC>Aquaticpup<cB>") || pup_varient.Contains("Variant<cC>Hunterpup<cB>"))
-				{
-					// +3
-					data += "Food<cC>3<cB>";
-				}
-				else if (pup_varient.Contains("Variant<cC>Rotundpup<cB>"))
-				{
-					// +4
-					data += "Food<cC>4<cB>";
-				}
-				else
-				{
-					
-					data += "Food<cC>2<cB>";
-				}
-			}
-			else
-			{
-				
-				data += "Food<cC>2<cB>";
 			}
 
 			return data;

@@ -5,11 +5,9 @@ using System.Runtime.CompilerServices;
 using System.Security.Permissions;
 using System.Security;
 using BepInEx;
-using MonoMod.RuntimeDetour;
 using UnityEngine;
 using PupOnHibernation;
 using BepInEx.Logging;
-using HUD;
 
 namespace PupOnHibernation;
 
