@@ -1,7 +1,6 @@
-// Does the host's part for the tests: loads the plugin as the loader and the game do, builds a
-// shelter, and takes the plugin's hooks off again when the test ends.
+// Loads the plugin and builds shelters through the example's host, which does the loader's and
+// the game's part, and takes the plugin's hooks off again when the test ends.
 using System;
-using System.Linq;
 using BeeWorld;
 using PupOnHibernation;
 using Xunit;
@@ -12,58 +11,22 @@ namespace PupOnHibernation.Tests;
 
 public sealed class Host : IDisposable
 {
-    public readonly PupOnHibernationMain plugin = new PupOnHibernationMain();
     public readonly RainWorld rainWorld = new RainWorld();
+    public readonly PupOnHibernationMain plugin;
     public readonly OptionsMenu options;
 
-    public Host(params string[] mods)
+    public Host()
     {
-        ModManager.ActiveMods = mods.Select(id => new ModManager.Mod { id = id }).ToList();
-        ModManager.MSC = true;
-        ModManager.CoopAvailable = false;
         PlayerGraphics.customColor = null;
         PlayerGraphics.jollyColors.Clear();
         BeeWorldModule.pupSaveData = "BeeCatData";
 
-        plugin.OnEnable();
-        rainWorld.OnModsInit();
-        rainWorld.PostModsInit();
+        plugin = Program.Load(rainWorld);
         options = (OptionsMenu)MachineConnector.GetRegisteredOI(PupOnHibernationMain.PLUGIN_GUID);
     }
 
-    // One shelter room with a full-fed, living player for each class, player 1 first.
-    public RainWorldGame Shelter(params string[] classes)
-    {
-        RainWorldGame game = new RainWorldGame { rainWorld = rainWorld, world = new World() };
-        game.world.game = game;
-        game.world.abstractRooms.Add(new AbstractRoom());
-        game.GetStorySession = new StoryGameSession { saveState = new SaveState() };
-        Room room = new Room { game = game, world = game.world, abstractRoom = game.world.abstractRooms[0] };
-
-        for (int i = 0; i < classes.Length; i++)
-        {
-            SlugcatStats.Name name = new SlugcatStats.Name(classes[i]);
-            AbstractCreature abs = new AbstractCreature
-            {
-                world = game.world,
-                pos = new WorldCoordinate(0),
-                state = new PlayerState { playerNumber = i, foodInStomach = 7 },
-                creatureTemplate = new CreatureTemplate { type = new CreatureTemplate.Type("Slugcat") }
-            };
-            abs.realizedCreature = new Player
-            {
-                abstractCreature = abs,
-                room = room,
-                SlugCatClass = name,
-                slugcatStats = new SlugcatStats { name = name, maxFood = 7, foodToHibernate = 4 },
-                graphicsModule = new PlayerGraphics { CharacterForColor = name }
-            };
-            game.Players.Add(abs);
-            room.abstractRoom.creatures.Add(abs);
-        }
-        game.StoryCharacter = new SlugcatStats.Name(classes[0]);
-        return game;
-    }
+    // SLUGCAT[:RRGGBB] for each player, player 1 first, all full-fed in one shelter room.
+    public RainWorldGame Shelter(params string[] players) => Program.Shelter(rainWorld, players);
 
     public static Player PlayerAt(RainWorldGame game, int index) => (Player)game.Players[index].realizedCreature;
 
