@@ -225,7 +225,7 @@ public class PupOnHibernationMain : BaseUnityPlugin
         {
             pup_name = "Variant<cC>NULL<cB>SpawnData<cC>{Regular}<cB>Type<cC>Slugpup<cB>";
         }
-        else if (OtherModStuff.is_pups_plus_string(pup_name))
+        else if (OtherModStuff.is_pups_plus_string(pup_name) && !pup_name.Contains("<cC>"))
         {
             pup_name = "Variant<cC>" + pup_name + "<cB>Prioritize<cC>false<cB>";
         }

@@ -1,0 +1,53 @@
+using System.Linq;
+using PupOnHibernation;
+using Xunit;
+
+namespace PupOnHibernation.Tests;
+
+public class VariantTests
+{
+    private static string OnePup(Host host, RainWorldGame game)
+    {
+        host.options.spawn_chance.Value = 100;
+        host.options.twin_chance.Value = 0;
+        return Assert.Single(Host.EndCycle(game).pendingFriendCreatures);
+    }
+
+    // format_pup_string, through a registration and the pup a Stalker parent then queues.
+    [Theory]
+    [InlineData(null, "Type<cC>Stalkerpup<cB>Prioritize<cC>true<cB>")]
+    [InlineData("Variant<cC>Hunterpup<cB>", "<cB>Variant<cC>Hunterpup<cB>Prioritize<cC>false<cB>Food")]
+    [InlineData("Hunterpup", "<cB>Variant<cC>Hunterpup<cB>Prioritize<cC>false<cB>Food")]
+    [InlineData("Regular", "<cB>Variant<cC>NULL<cB>SpawnData<cC>{Regular}<cB>Type<cC>Slugpup<cB>Food")]
+    [InlineData("Variant<cC>Tundrapup<cB>Prioritize<cC>true<cB>", "<cB>Variant<cC>Tundrapup<cB>Prioritize<cC>true<cB>Food")]
+    public void RegisteredPupStringsAreFormattedOnce(string registered, string expected)
+    {
+        using Host host = new Host();
+        host.options.other.Value = true;
+        if (registered != null) { PupOnHibernationMain.register_many_pups("Stalker", [registered]); }
+
+        string pup = OnePup(host, host.Shelter("Stalker"));
+
+        Assert.Contains(expected, pup);
+        Assert.DoesNotContain("<cC>Type<cC>", pup);
+    }
+
+    [Fact]
+    public void NoClassOfTheTableGetsAVariantWrappedTwice()
+    {
+        string[] classes = ["White", "Yellow", "Night", "Inv", "Red", "Gourmand", "Artificer", "Spear", "Rivulet", "Saint", "Siren", "Varmint", "thechampion", "Cloudtail", "Stalker", "Reaper"];
+        foreach (string slug in classes)
+        {
+            using Host host = new Host();
+            foreach (var toggle in new[] { host.options.monk, host.options.artificer, host.options.spear, host.options.rivulet, host.options.saint, host.options.sofanthiel, host.options.other })
+            {
+                toggle.Value = true;
+            }
+
+            string pup = OnePup(host, host.Shelter(slug));
+
+            Assert.DoesNotContain("Variant<cC>Variant", pup);
+            Assert.DoesNotContain("<cC>Type<cC>", pup);
+        }
+    }
+}
