@@ -160,7 +160,7 @@ public static partial class OtherModStuff
 
         if (self.playerState.foodInStomach == 9) // subtlety would be lost here
         {
-            return slugs_to_pups["Gourmand"][1];
+            return slugs_to_pups["Gourmand"][slugs_to_pups["Gourmand"].Length > 1 ? 1 : 0];
         }
         else
         {

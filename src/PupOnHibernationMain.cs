@@ -136,9 +136,8 @@ public class PupOnHibernationMain : BaseUnityPlugin
         register_pup("Night", regPup);          //"Variant<cC>NULL<cB>SpawnData<cC>{Regular}<cB>Type<cC>Slugpup<cB>"; // Nightcat
         register_pup("Inv", regPup);            //"Variant<cC>NULL<cB>SpawnData<cC>{Regular}<cB>Type<cC>Slugpup<cB>"; // Sofanthiel
         register_pup("Red", hunterPup);             //"Variant<cC>Hunterpup<cB>";
-        // Gourmand gets a single entry, but get_pup_match reads index 1 for Gourmand when the
-        // stomach holds 9 food. That read needs at least two entries, which another registration
-        // would have to supply.
+        // Gourmand gets a single entry. get_pup_match reads index 1 for Gourmand when the stomach
+        // holds 9 food, if another registration supplies it, and entry [0] otherwise.
         register_pup("Gourmand", "Variant<cC>Rotundpup<cB>Type<cC>Slugpup<cB>"); // Gourmand
         // The same array instance is passed for Artificer and Spear; register_many_pups copies it,
         // so each slug still ends up with its own array.

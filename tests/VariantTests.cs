@@ -50,4 +50,24 @@ public class VariantTests
             Assert.DoesNotContain("<cC>Type<cC>", pup);
         }
     }
+
+    // A Gourmand with 9 food takes the table's second entry, or its first when it has one only.
+    [Theory]
+    [InlineData(false, "<cB>Variant<cC>Rotundpup<cB>Food")]
+    [InlineData(true, "<cB>Variant<cC>Tundrapup<cB>Prioritize<cC>false<cB>Food")]
+    public void GourmandWithNineFoodGetsTheSecondEntryIfThereIsOne(bool two_entries, string expected)
+    {
+        using Host host = new Host();
+        host.options.consume_food.Value = false;
+        if (two_entries) { PupOnHibernationMain.register_many_pups("Gourmand", ["Rotundpup", "Tundrapup"]); }
+        RainWorldGame game = host.Shelter("Gourmand");
+        Player gourmand = Host.PlayerAt(game, 0);
+        gourmand.slugcatStats.maxFood = 11;
+        gourmand.playerState.foodInStomach = 9;
+
+        string pup = OnePup(host, game);
+
+        Assert.Contains(expected, pup);
+        Assert.Equal(1, game.GetStorySession.saveState.cycleNumber);
+    }
 }
