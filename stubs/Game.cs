@@ -155,10 +155,8 @@ public class SaveState
 
     public void SessionEnded(RainWorldGame game, bool survived, bool newMalnourished)
     {
-        On.SaveState.RunSessionEnded(this, game, survived, newMalnourished, (self, g, alive, malnourished) =>
-        {
-            if (alive) { self.cycleNumber++; }
-        });
+        // A cycle is used up whether or not the player survived it.
+        On.SaveState.RunSessionEnded(this, game, survived, newMalnourished, (self, g, alive, malnourished) => self.cycleNumber++);
     }
 
     public string SaveToString()

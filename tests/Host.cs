@@ -2,6 +2,7 @@
 // the game's part, and takes the plugin's hooks off again when the test ends.
 using System;
 using BeeWorld;
+using Menu.Remix.MixedUI;
 using PupOnHibernation;
 using Xunit;
 
@@ -35,6 +36,24 @@ public sealed class Host : IDisposable
         SaveState save = game.GetStorySession.saveState;
         save.SessionEnded(game, survived, false);
         return save;
+    }
+
+    // A pup is certain to be asked for, and a twin certain not to be.
+    public void CertainPup()
+    {
+        options.spawn_chance.Value = 100;
+        options.twin_chance.Value = 0;
+    }
+
+    public string OnePup(RainWorldGame game)
+    {
+        CertainPup();
+        return Assert.Single(EndCycle(game).pendingFriendCreatures);
+    }
+
+    public void Toggle(string key, bool value)
+    {
+        ((Configurable<bool>)options.config.configurables[key]).Value = value;
     }
 
     public void Dispose()

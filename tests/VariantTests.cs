@@ -1,4 +1,3 @@
-using System.Linq;
 using PupOnHibernation;
 using Xunit;
 
@@ -6,13 +5,6 @@ namespace PupOnHibernation.Tests;
 
 public class VariantTests
 {
-    private static string OnePup(Host host, RainWorldGame game)
-    {
-        host.options.spawn_chance.Value = 100;
-        host.options.twin_chance.Value = 0;
-        return Assert.Single(Host.EndCycle(game).pendingFriendCreatures);
-    }
-
     // format_pup_string, through a registration and the pup a Stalker parent then queues.
     [Theory]
     [InlineData(null, "Type<cC>Stalkerpup<cB>Prioritize<cC>true<cB>")]
@@ -24,9 +16,9 @@ public class VariantTests
     {
         using Host host = new Host();
         host.options.other.Value = true;
-        if (registered != null) { PupOnHibernationMain.register_many_pups("Stalker", [registered]); }
+        if (registered != null) { PupOnHibernationMain.register_pup("Stalker", registered); }
 
-        string pup = OnePup(host, host.Shelter("Stalker"));
+        string pup = host.OnePup(host.Shelter("Stalker"));
 
         Assert.Contains(expected, pup);
         Assert.DoesNotContain("<cC>Type<cC>", pup);
@@ -44,7 +36,7 @@ public class VariantTests
                 toggle.Value = true;
             }
 
-            string pup = OnePup(host, host.Shelter(slug));
+            string pup = host.OnePup(host.Shelter(slug));
 
             Assert.DoesNotContain("Variant<cC>Variant", pup);
             Assert.DoesNotContain("<cC>Type<cC>", pup);
@@ -65,7 +57,7 @@ public class VariantTests
         gourmand.slugcatStats.maxFood = 11;
         gourmand.playerState.foodInStomach = 9;
 
-        string pup = OnePup(host, game);
+        string pup = host.OnePup(game);
 
         Assert.Contains(expected, pup);
         Assert.Equal(1, game.GetStorySession.saveState.cycleNumber);
