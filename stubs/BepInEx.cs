@@ -19,7 +19,7 @@ namespace BepInEx
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public class BepInDependency : Attribute
     {
-        public enum DependencyFlags { HardDependency, SoftDependency }
+        public enum DependencyFlags { HardDependency }
 
         public string DependencyGUID { get; }
 
@@ -44,17 +44,17 @@ namespace BepInEx.Logging
 {
     public class ManualLogSource
     {
-        public string SourceName { get; }
+        private readonly string sourceName;
 
         public ManualLogSource(string sourceName)
         {
-            SourceName = sourceName;
+            this.sourceName = sourceName;
         }
 
         // One line on standard output for each call, named after the plugin.
         public void LogDebug(object data)
         {
-            Console.WriteLine("[Debug:" + SourceName + "] " + data);
+            Console.WriteLine("[Debug:" + sourceName + "] " + data);
         }
     }
 }
