@@ -146,6 +146,12 @@ public static partial class OtherModStuff
                 }
             }
 
+            // A class that the table does not hold gets no variant.
+            if (!slugs_to_pups.ContainsKey(className))
+            {
+                return "";
+            }
+
             // Slugs with several entries pick uniformly from all of them 33% of the time (roll 0
             // to 32); otherwise entry [0] is used.
             if ((slugs_to_pups[className].Length != 1) && (Random.Range(0, 100) < 33))

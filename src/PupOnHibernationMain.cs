@@ -129,8 +129,8 @@ public class PupOnHibernationMain : BaseUnityPlugin
         const string tundraPup = "Variant<cC>Tundrapup<cB>";
         const string stalkerPup = "Type<cC>Stalkerpup<cB>";
 
-        // Keys must match SlugCatClass.ToString(), because get_pup_match indexes the dictionary
-        // with that string and throws KeyNotFoundException for a missing class.
+        // Keys must match SlugCatClass.ToString(), because get_pup_match looks the class up by
+        // that string and gives a missing class no variant.
         register_pup("White", regPup);          //"Variant<cC>NULL<cB>SpawnData<cC>{Regular}<cB>Type<cC>Slugpup<cB>";
         register_pup("Yellow", regPup);         //"Variant<cC>NULL<cB>SpawnData<cC>{Regular}<cB>Type<cC>Slugpup<cB>";
         register_pup("Night", regPup);          //"Variant<cC>NULL<cB>SpawnData<cC>{Regular}<cB>Type<cC>Slugpup<cB>"; // Nightcat

@@ -35,7 +35,6 @@ public class JobTests
 
         Assert.Equal(active, host.OnePup(host.Shelter("White")).Contains("Food<cC>1<cB>"));
         host.options.other.Value = true;
-        host.options.pups_plus_varients.Value = false;
         Assert.Equal(active, host.OnePup(host.Shelter("beeworld")).StartsWith("ExternalID<vA>"));
     }
 
@@ -116,7 +115,6 @@ public class JobTests
     {
         using Host host = new Host();
         host.options.other.Value = true;
-        host.options.pups_plus_varients.Value = false;
         BeeWorldModule.pupSaveData = save_data;
 
         Assert.StartsWith(prefix, host.OnePup(host.Shelter("beeworld")));

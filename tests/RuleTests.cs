@@ -33,7 +33,6 @@ public class RuleTests
     public void ShouldSpawnPupsFollowsTheClassAndItsToggle(string slug, string toggle, bool on, string pup_form, int pups)
     {
         using Host host = new Host();
-        host.options.pups_plus_varients.Value = false;
         host.CertainPup();
         if (toggle != null) { host.Toggle(toggle, on); }
         RainWorldGame game = host.Shelter(slug);
