@@ -340,13 +340,13 @@ public class PupOnHibernationMain : BaseUnityPlugin
                 AbstractCreature chosenParent;
                 Player chosenClassParent;
 
-                // In co-op any player can be the parent, including player one.
-                // chosenParent.realizedCreature may not be a Player.
+                // In co-op any player can be the parent, including player one. A player whose
+                // creature is not a realized Player leaves player one as the parent.
                 if (self.abstractCreature.world.game.Players.Count > 1) // coop choose at random
                 {
                     int parent_num = UnityEngine.Random.Range(0, self.abstractCreature.world.game.Players.Count);
                     chosenParent = self.abstractCreature.world.game.Players[parent_num];
-                    chosenClassParent = chosenParent.realizedCreature as Player;
+                    chosenClassParent = chosenParent.realizedCreature as Player ?? self;
 
                     Logger.LogDebug("chosen parent: " + chosenClassParent.SlugCatClass);
                 }
@@ -363,10 +363,9 @@ public class PupOnHibernationMain : BaseUnityPlugin
 
                 self.abstractCreature.world.game.GetStorySession.saveState.pendingFriendCreatures.Add(pup_string);
 
-                // The twin roll uses Range(0,101) (0 to 100), so twin_chance 100 passes unless the
-                // roll is exactly 100. It also needs room for two pups: with max_pups 25 there
-                // must be at most 23 already.
-                if ((UnityEngine.Random.Range(0, 101) < options.twin_chance.Value) && ((how_many_pups(self, game) < (options.max_pups.Value - 1)) || (options.remove_cap.Value)))
+                // The twin roll uses Range(0,100) (0 to 99), so twin_chance 100 always passes. It
+                // also needs room for two pups: with max_pups 25 there must be at most 23 already.
+                if ((UnityEngine.Random.Range(0, 100) < options.twin_chance.Value) && ((how_many_pups(self, game) < (options.max_pups.Value - 1)) || (options.remove_cap.Value)))
                 {
                     // A second createPupString call gets a fresh EntityID and a fresh random
                     // colour, so twins may differ in colour. Its null result is not checked.
@@ -433,7 +432,8 @@ public class PupOnHibernationMain : BaseUnityPlugin
                 // collect color ids of players to find what color the player could possibly spawn as (or they could spawn as something else entirely)
                 int count = 0;
                 // Parent colours are taken from the first number_of_parents players in list order,
-                // not from the adults counted in the room.
+                // not from the adults counted in the room; player one's stands in for a player
+                // whose creature is not a realized Player.
                 if (options.number_of_parents.Value > self.abstractCreature.world.game.Players.Count)
                 {
                     Logger.LogDebug("Error not enough players");
@@ -441,7 +441,7 @@ public class PupOnHibernationMain : BaseUnityPlugin
                 }
                 while (count < options.number_of_parents.Value)
                 {
-                    values.Add(get_color_id(self.abstractCreature.world.game.Players[count].realizedCreature as Player));
+                    values.Add(get_color_id(self.abstractCreature.world.game.Players[count].realizedCreature as Player ?? self));
                     count += 1;
                 }
 

@@ -84,6 +84,26 @@ public class JobTests
         Assert.Contains(id, CombinationColors.survHunt.Concat(PupColors.survivor).Concat(PupColors.hunter));
     }
 
+    // Player 2's creature is not realized, whether it is drawn as the one parent or is one of
+    // the first two; player one stands in for it.
+    [Theory]
+    [InlineData(1)]
+    [InlineData(2)]
+    public void UnrealizedCoopPlayerLeavesPlayerOneAsTheParent(int parents)
+    {
+        using Host host = new Host();
+        host.CertainPup();
+        host.options.consume_food.Value = false;
+        host.options.number_of_parents.Value = parents;
+        RainWorldGame game = host.Shelter("White", "Red", "White");
+        game.Players[1].realizedCreature = null;
+
+        for (int i = 0; i < 20; i++) { Host.EndCycle(game); }
+
+        Assert.All(game.GetStorySession.saveState.pendingFriendCreatures, pup => Assert.Contains(ColourId(pup), PupColors.survivor));
+        Assert.Equal(20, game.GetStorySession.saveState.pendingFriendCreatures.Count);
+    }
+
     [Fact]
     public void RandomColoursUseTheNewEntityId()
     {
