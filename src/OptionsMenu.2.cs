@@ -154,9 +154,7 @@ public sealed class OptionsMenu : OptionInterface
             OpSlider s1 = new OpSlider(cycles_to_guarantee_spawn, new Vector2(25f, topY - 100), 255);
 
             OpLabel weDoinThis3 = new OpLabel(new Vector2(25f, topY - 174), new Vector2(104f, 30f), "Random Spawn Chance");
-            // This slider is bound to cycles_to_guarantee_spawn, not spawn_chance, so it moves the
-            // same value as s1.
-            OpSlider s2 = new OpSlider(cycles_to_guarantee_spawn, new Vector2(25f, topY - 174 - 36), 255);
+            OpSlider s2 = new OpSlider(spawn_chance, new Vector2(25f, topY - 174 - 36), 255);
 
             optionTab.AddItems(headerFF, weDoinThis, s1, weDoinThis3, s2);
         }

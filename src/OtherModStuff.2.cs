@@ -136,7 +136,7 @@ public static partial class OtherModStuff
 
             // A glowing Saint, Artificer, Sofanthiel or Rivulet has a 25% chance (roll 0 to 24) of
             // giving a Gourmand-table pup.
-            if (self.glowing && (className == "Saint" || className == "Artificer" || className == "Sofanthiel" || className == "Rivulet"))
+            if (self.glowing && (className == "Saint" || className == "Artificer" || className == "Inv" || className == "Rivulet"))
             {
                 int roll = Random.Range(0, 100);
 
@@ -220,7 +220,7 @@ public static partial class OtherModStuff
         {
             slugs_to_pups["Artificer"][0] = "Variant<cC>NULL<cB>SpawnData<cC>{Slug}<cB>Type<cC>Slugpup<cB>";
         }
-        else if (slugClass == MoreSlugcatsEnums.SlugcatStatsName.Gourmand)
+        else if (slugClass == new SlugcatStats.Name("Cloudtail"))
         {
             slugs_to_pups["Cloudtail"][0] = "Variant<cC>Rotundpup<cB>";
         }

@@ -119,7 +119,7 @@ public class RuleTests
     {
         using Host host = new Host();
         host.options.spawn_chance.Value = 100;
-        host.options.twin_chance.Value = 101;
+        host.options.twin_chance.Value = 100;
         RainWorldGame game = host.Shelter("White");
         for (int i = 0; i < pups_in_room; i++) { AddPup(game, true, true); }
 
