@@ -139,7 +139,7 @@ namespace PupOnHibernation
 
 
 			// Bunch of sliders
-			OpSlider opSlider1 = new OpSlider(this.spawn_chance, new Vector2(10f, col1_spot_1 - 70f), 200, false)
+			OpSlider spawnChanceSlider = new OpSlider(this.spawn_chance, new Vector2(10f, col1_spot_1 - 70f), 200, false)
 			{
 				max = 100,
 				min = 0
@@ -147,35 +147,35 @@ namespace PupOnHibernation
 
 			// Sits at x 300 so it lines up with the second column of tab 1 beside the spawn chance
 			// slider.
-			OpSlider opSlider2 = new OpSlider(this.twin_chance, new Vector2(300f, col1_spot_1 - 70f), 200, false)
+			OpSlider twinChanceSlider = new OpSlider(this.twin_chance, new Vector2(300f, col1_spot_1 - 70f), 200, false)
 			{
 				max = 100,
 				min = 0
 			};
 
-			OpSlider opSlider3 = new OpSlider(this.max_pups, new Vector2(10f, col1_spot_1 - 130f), 400, false)
+			OpSlider maxPupsSlider = new OpSlider(this.max_pups, new Vector2(10f, col1_spot_1 - 130f), 400, false)
 			{
 				max = 20,
 				min = 0
 			};
 
-			OpSlider opSlider4 = new OpSlider(this.number_of_pips, new Vector2(10f, col1_spot_1 - 280f), 320, false) // Sliders start at bottom left, set x and y
+			OpSlider pipsSlider = new OpSlider(this.number_of_pips, new Vector2(10f, col1_spot_1 - 280f), 320, false) // Sliders start at bottom left, set x and y
 			{
 				max = 10,
 				min = 1
 			};
 
-			OpSlider opSlider5 = new OpSlider(this.cycles_to_guarantee_spawn, new Vector2(10f, col1_spot_1 - 370f), 320, false)
+			OpSlider guaranteeCyclesSlider = new OpSlider(this.cycles_to_guarantee_spawn, new Vector2(10f, col1_spot_1 - 370f), 320, false)
 			{
 				max = 20,
 				min = 1
 			};
 
-			opSlider5.description = "The above option must be enabled or this won't do anything.";
+			guaranteeCyclesSlider.description = "The above option must be enabled or this won't do anything.";
 
 			// Placed relative to col1_spot_1 on tab 3, which reuses the same base y values as tab
 			// 1 since each tab is drawn separately.
-			OpSlider opSlider6 = new OpSlider(this.number_of_parents, new Vector2(10f, col1_spot_1 - 100f), 320, false) // Sliders start at bottom left, set x and y
+			OpSlider parentsSlider = new OpSlider(this.number_of_parents, new Vector2(10f, col1_spot_1 - 100f), 320, false) // Sliders start at bottom left, set x and y
 			{
 				max = 16,
 				min = 1
@@ -196,15 +196,15 @@ namespace PupOnHibernation
 
 					new OpLabel(10f, col1_spot_1 - 30f, "Percent chance of pup spawning:"),
 
-					opSlider1,
+					spawnChanceSlider,
 
 					new OpLabel(300f, col1_spot_1 - 30f, "Percent chance of twins:"),
 
-					opSlider2,
+					twinChanceSlider,
 
 					new OpLabel(10f, col1_spot_1 - 90f, "Max number of total Pups spawned this way:"),
 
-					opSlider3,
+					maxPupsSlider,
 
 					new OpLabel(50f, col1_spot_1 - 170f, "Infinite Pups (enable to ignore max number and always allow more pups to spawn): "),
 
@@ -302,7 +302,7 @@ namespace PupOnHibernation
 
 
 
-					opSlider4,
+					pipsSlider,
 
 					
 
@@ -315,7 +315,7 @@ namespace PupOnHibernation
 
 					new OpLabel(10f, col1_spot_1 - 340f, "The number of cycles that must pass without getting a pup to guarantee that one spawns next cycle."),
 
-					opSlider5
+					guaranteeCyclesSlider
 
 			};
 			// The divider labels and description texts are for display only and bind no config
@@ -331,7 +331,7 @@ namespace PupOnHibernation
 
 					new OpLabel(10f, col1_spot_1 - 60f, "Number of parents required in den to spawn a pup:"),
 
-					opSlider6,
+					parentsSlider,
 
 					new OpLabel(10f, col1_spot_1 - 160f, "------------------------------------- Pups + and Pup Base -------------------------------------"),
 

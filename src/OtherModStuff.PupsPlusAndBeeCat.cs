@@ -28,9 +28,9 @@ public static partial class OtherModStuff
     /// </summary>
     public static bool is_pups_plus_string(string str)
     {
-        const string temp = "Variant<cC>NULL<cB>SpawnData<cC>{Slug}<cB>Type<cC>Slugpup<cB>";
+        const string generic_pup = "Variant<cC>NULL<cB>SpawnData<cC>{Slug}<cB>Type<cC>Slugpup<cB>";
 
-        if (str.Equals(temp))
+        if (str.Equals(generic_pup))
         {
             return true;
         }

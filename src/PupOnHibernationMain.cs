@@ -484,16 +484,16 @@ public class PupOnHibernationMain : BaseUnityPlugin
         }
         else if (options.pups_plus_varients.Value) // pups plus stuff - this entire operation skips the food variable in pupString
         {
-            string sid = OtherModStuff.get_pup_match(self, slugs_to_pups);
+            string pup_varient = OtherModStuff.get_pup_match(self, slugs_to_pups);
 
-            pupString += sid;
+            pupString += pup_varient;
             // A Food field inside the variant string takes precedence, so set_food is only
             // appended when none is present.
-            if (!sid.Contains("Food"))
+            if (!pup_varient.Contains("Food"))
             {
-                pupString += OtherModStuff.set_food(sid, pups_plus); // attaches food amount without overriding a food value that might be in sid 
+                pupString += OtherModStuff.set_food(pup_varient, pups_plus); // attaches food amount without overriding a food value that might be in pup_varient 
             }
-            Logger.LogDebug("pup varient string: " + sid + "\n");
+            Logger.LogDebug("pup varient string: " + pup_varient + "\n");
         }
         else { pupString += "Food<cC>2<cB>"; }
 
@@ -750,8 +750,8 @@ public class PupOnHibernationMain : BaseUnityPlugin
     /// </summary>
     public string combination_color(Player self)
     {
-        bool holder, mnk, hnt, art, riv, gourm, spear, saint, inv;
-        holder = mnk = hnt = art = riv = gourm = spear = saint = inv = false;
+        bool surv, mnk, hnt, art, riv, gourm, spear, saint, inv;
+        surv = mnk = hnt = art = riv = gourm = spear = saint = inv = false;
         // count only grows for unrecognised players, so known classes never reach the
         // number_of_parents limit. Only unknown slugs use up the budget.
         int count = 1;
@@ -773,7 +773,7 @@ public class PupOnHibernationMain : BaseUnityPlugin
 
             if (play.slugcatStats.name == SlugcatStats.Name.White)
             {
-                holder = true;
+                surv = true;
             }
             else if (play.slugcatStats.name == SlugcatStats.Name.Yellow)
             {
@@ -810,7 +810,7 @@ public class PupOnHibernationMain : BaseUnityPlugin
             else { count += 1; } // so this doesn't trigger twice and randomly choose a color
         }
 
-        if (holder)
+        if (surv)
         {
             if (mnk)
             {
@@ -1197,7 +1197,7 @@ public class PupOnHibernationMain : BaseUnityPlugin
         }
     }
 
-    void check_string2(On.LizardState.orig_LoadFromString orig, LizardState self, string[] s)
+    void check_lizard_string(On.LizardState.orig_LoadFromString orig, LizardState self, string[] s)
     {
         orig(self, s);
         Logger.LogDebug("test string check: ");
