@@ -78,137 +78,137 @@ public sealed class OptionsMenu : OptionInterface
 
         // Miscellanious Config Stuff (that was a joke btw)
         {
-            OpLabel headerS = new OpLabel(new Vector2(300f - 151f, topY - 30), new Vector2(300f, 10f), "Toggles", bigText: true);
+            OpLabel togglesHeader = new OpLabel(new Vector2(300f - 151f, topY - 30), new Vector2(300f, 10f), "Toggles", bigText: true);
 
-            OpCheckBox cock_0 = new OpCheckBox(guarantee_spawn, new Vector2(15f, y - 30f - 30f))
+            OpCheckBox guaranteeCheck = new OpCheckBox(guarantee_spawn, new Vector2(15f, y - 30f - 30f))
             {
                 description = Helper.BreakSentence("are pups guarenteed to spawn for the current slugcat every X cycles? When disabled, this check is skipped."
                         + " 'Guarantee Cycle Threshold' (found in the 'Random Spawn Properties' group above) controls what counts as X cycles")
             };
-            OpLabel cockLabel_0 = new OpLabel(152f, y - 30f - 35f, "Guarantee Spawn");
+            OpLabel guaranteeLabel = new OpLabel(152f, y - 30f - 35f, "Guarantee Spawn");
 
-            OpCheckBox cock_1 = new OpCheckBox(neuron_glow, new Vector2(15f, y - 30f - 60f))
+            OpCheckBox glowCheck = new OpCheckBox(neuron_glow, new Vector2(15f, y - 30f - 60f))
             {
                 description = Helper.BreakSentence("(BeeCat pups will always glow) - does pups of cycle count and does pup glow correspond with stored memory of last pup spawned. Off using other methods")
             };
-            OpLabel cockLabel_1 = new OpLabel(152f, y - 30f - 55f, "Random Beecat Glow");
+            OpLabel glowLabel = new OpLabel(152f, y - 30f - 55f, "Random Beecat Glow");
 
-            OpCheckBox cock_2 = new OpCheckBox(adult_spawn_pups, new Vector2(15f, y - 30f - 90f))
+            OpCheckBox adultCheck = new OpCheckBox(adult_spawn_pups, new Vector2(15f, y - 30f - 90f))
             {
                 description = Helper.BreakSentence("normally, pups are created with age 3000. With this toggle, pups will be at age 0. This makes their heads and mouthparts smaller")
             };
-            OpLabel cockLabel_2 = new OpLabel(152f, y - 30f - 85f, "Spawn Adult Pups");
+            OpLabel adultLabel = new OpLabel(152f, y - 30f - 85f, "Spawn Adult Pups");
 
-            OpCheckBox cock_4 = new OpCheckBox(consume_food, new Vector2(15f, y - 30f - 120f))
+            OpCheckBox foodCheck = new OpCheckBox(consume_food, new Vector2(15f, y - 30f - 120f))
             {
                 description = Helper.BreakSentence("will a pup only spawn when the current slugcat has full food pips? also determines if food pips are removed or not during hibernation")
             };
-            OpLabel cockLabel_4 = new OpLabel(152f, y - 30f - 115f, "Consume Hibernation Food Requirement?");
+            OpLabel foodLabel = new OpLabel(152f, y - 30f - 115f, "Consume Hibernation Food Requirement?");
 
-            OpCheckBox cock_5 = new OpCheckBox(remove_cap, new Vector2(15f, y - 30f - 150f))
+            OpCheckBox capCheck = new OpCheckBox(remove_cap, new Vector2(15f, y - 30f - 150f))
             {
                 description = Helper.BreakSentence("is the pup spawn cap removed? this will also skip the check for if the pup cap is reached")
             };
-            OpLabel cockLabel_5 = new OpLabel(152f, y - 30f - 145f, "Remove Pup Cap");
+            OpLabel capLabel = new OpLabel(152f, y - 30f - 145f, "Remove Pup Cap");
 
-            OpCheckBox cock_6 = new OpCheckBox(custom_colors, new Vector2(15f, y - 30f - 180f))
+            OpCheckBox customColorCheck = new OpCheckBox(custom_colors, new Vector2(15f, y - 30f - 180f))
             {
                 description = Helper.BreakSentence("does pup color match custom slugcat color? requires custom colors that CAN be mapped to a constant pup color. Does nothing if disabled and is overridden by base game colors (if enabled)")
             };
-            OpLabel cockLabel_6 = new OpLabel(152f, y - 30f - 175f, "Use Custome Slugcat Colors");
+            OpLabel customColorLabel = new OpLabel(152f, y - 30f - 175f, "Use Custome Slugcat Colors");
 
-            optionTab.AddItems(headerS, cock_0, cockLabel_0, cock_1, cockLabel_1, cock_2, cockLabel_2,
-                cock_4, cockLabel_4, cock_5, cockLabel_5, cock_6, cockLabel_6);
+            optionTab.AddItems(togglesHeader, guaranteeCheck, guaranteeLabel, glowCheck, glowLabel, adultCheck, adultLabel,
+                foodCheck, foodLabel, capCheck, capLabel, customColorCheck, customColorLabel);
         }
 
         // Spawn Generation
         {
-            OpLabel headerFF = new OpLabel(new Vector2(505f - 151f, topY - 30), new Vector2(300f, 10f), "Spawn Generation", bigText: true);
+            OpLabel spawnGenerationHeader = new OpLabel(new Vector2(505f - 151f, topY - 30), new Vector2(300f, 10f), "Spawn Generation", bigText: true);
 
 
-            OpLabel weDoinThis13 = new OpLabel(new Vector2(453f, 517f), new Vector2(104f, 30f), "Range Limit (<100%)", bigText: true);
-            OpSlider s0 = new OpSlider(spawn_chance, new Vector2(453f, 480f), 100, true);
+            OpLabel spawnChanceLabel = new OpLabel(new Vector2(453f, 517f), new Vector2(104f, 30f), "Range Limit (<100%)", bigText: true);
+            OpSlider spawnChanceSlider = new OpSlider(spawn_chance, new Vector2(453f, 480f), 100, true);
 
 
-            OpLabel weDoinThis10 = new OpLabel(new Vector2(453f, 417f), new Vector2(104f, 30f), "Twin Chance", bigText: true);
-            OpSlider s0B = new OpSlider(twin_chance, new Vector2(453f, 380f), 100, true);
+            OpLabel twinChanceLabel = new OpLabel(new Vector2(453f, 417f), new Vector2(104f, 30f), "Twin Chance", bigText: true);
+            OpSlider twinChanceSlider = new OpSlider(twin_chance, new Vector2(453f, 380f), 100, true);
 
 
-            OpLabel weDoinThis6_2 = new OpLabel(new Vector2(453f, 317f), new Vector2(104f, 30f), "Pips Per Pup", bigText: true);
-            OpSlider s0C = new OpSlider(number_of_pips, new Vector2(453f, 280f), 4, true);
+            OpLabel pipsLabel = new OpLabel(new Vector2(453f, 317f), new Vector2(104f, 30f), "Pips Per Pup", bigText: true);
+            OpSlider pipsSlider = new OpSlider(number_of_pips, new Vector2(453f, 280f), 4, true);
 
 
-            OpLabel weDoinThis2 = new OpLabel(new Vector2(453f, 217f), new Vector2(104f, 30f), "Pup Cap (>1000%)", bigText: true);
-            OpSlider s0D = new OpSlider(max_pups, new Vector2(453f, 180f), 100, true);
+            OpLabel maxPupsLabel = new OpLabel(new Vector2(453f, 217f), new Vector2(104f, 30f), "Pup Cap (>1000%)", bigText: true);
+            OpSlider maxPupsSlider = new OpSlider(max_pups, new Vector2(453f, 180f), 100, true);
 
 
-            optionTab.AddItems(headerFF, weDoinThis13, s0, weDoinThis10, s0B,
-                weDoinThis6_2, s0C, weDoinThis2, s0D);
+            optionTab.AddItems(spawnGenerationHeader, spawnChanceLabel, spawnChanceSlider, twinChanceLabel, twinChanceSlider,
+                pipsLabel, pipsSlider, maxPupsLabel, maxPupsSlider);
         }
 
         // Random Spawn Amounts
         {
-            OpLabel headerFF = new OpLabel(new Vector2(40f - 151f, topY - 30), new Vector2(300f, 10f), "Random Spawn Properties", bigText: true);
+            OpLabel randomSpawnHeader = new OpLabel(new Vector2(40f - 151f, topY - 30), new Vector2(300f, 10f), "Random Spawn Properties", bigText: true);
 
-            OpLabel weDoinThis = new OpLabel(new Vector2(25f, topY - 64), new Vector2(125f, 30f), "Guarentee Cycle Threshold");
-            OpSlider s1 = new OpSlider(cycles_to_guarantee_spawn, new Vector2(25f, topY - 100), 255);
+            OpLabel guaranteeCyclesLabel = new OpLabel(new Vector2(25f, topY - 64), new Vector2(125f, 30f), "Guarentee Cycle Threshold");
+            OpSlider guaranteeCyclesSlider = new OpSlider(cycles_to_guarantee_spawn, new Vector2(25f, topY - 100), 255);
 
-            OpLabel weDoinThis3 = new OpLabel(new Vector2(25f, topY - 174), new Vector2(104f, 30f), "Random Spawn Chance");
-            OpSlider s2 = new OpSlider(spawn_chance, new Vector2(25f, topY - 174 - 36), 255);
+            OpLabel randomSpawnChanceLabel = new OpLabel(new Vector2(25f, topY - 174), new Vector2(104f, 30f), "Random Spawn Chance");
+            OpSlider randomSpawnChanceSlider = new OpSlider(spawn_chance, new Vector2(25f, topY - 174 - 36), 255);
 
-            optionTab.AddItems(headerFF, weDoinThis, s1, weDoinThis3, s2);
+            optionTab.AddItems(randomSpawnHeader, guaranteeCyclesLabel, guaranteeCyclesSlider, randomSpawnChanceLabel, randomSpawnChanceSlider);
         }
 
         // Spawnable Slugcats (w/ cat)
         {
-            OpLabel headerM = new OpLabel((600f / 15f) * 8f - (151f) + 30, y + 30, "Slugcat Spawns", bigText: true);
+            OpLabel slugcatSpawnsHeader = new OpLabel((600f / 15f) * 8f - (151f) + 30, y + 30, "Slugcat Spawns", bigText: true);
 
-            OpContainer moony = new OpContainer(new Vector2((600f / 15f) * 8f - (151f) + 30, (600f / 15f) * 3f - (151f)));
+            OpContainer slugcatSpawns = new OpContainer(new Vector2((600f / 15f) * 8f - (151f) + 30, (600f / 15f) * 3f - (151f)));
 
-            const float oneFCHk = 21f;
+            const float rowHeight = 21f;
 
-            OpCheckBox cock_14 = new OpCheckBox(survivor, new Vector2(5, 100 - 15));
-            OpLabel cockLabel_14 = new OpLabel(30, 100 - 10, "Survivor");
+            OpCheckBox survivorCheck = new OpCheckBox(survivor, new Vector2(5, 100 - 15));
+            OpLabel survivorLabel = new OpLabel(30, 100 - 10, "Survivor");
 
-            OpCheckBox cock_15 = new OpCheckBox(monk, new Vector2(5, oneFCHk + 100 - 15));
-            OpLabel cockLabel_15 = new OpLabel(30, oneFCHk + 100 - 10, "Monk");
+            OpCheckBox monkCheck = new OpCheckBox(monk, new Vector2(5, rowHeight + 100 - 15));
+            OpLabel monkLabel = new OpLabel(30, rowHeight + 100 - 10, "Monk");
 
-            OpCheckBox cock_20 = new OpCheckBox(hunter, new Vector2(5, 2 * oneFCHk + 100 - 15));
-            OpLabel cockLabel_20 = new OpLabel(30, 2 * oneFCHk + 100 - 10, "Hunter");
+            OpCheckBox hunterCheck = new OpCheckBox(hunter, new Vector2(5, 2 * rowHeight + 100 - 15));
+            OpLabel hunterLabel = new OpLabel(30, 2 * rowHeight + 100 - 10, "Hunter");
 
-            OpCheckBox artiCheck = new OpCheckBox(artificer, new Vector2(5, 3 * oneFCHk + 100 - 15));
-            OpLabel artiLabel = new OpLabel(30, 3 * oneFCHk + 100 - 10, "Artificer");
+            OpCheckBox artiCheck = new OpCheckBox(artificer, new Vector2(5, 3 * rowHeight + 100 - 15));
+            OpLabel artiLabel = new OpLabel(30, 3 * rowHeight + 100 - 10, "Artificer");
 
             // The Y offsets set the order on screen, not declaration order; Saint sits at row 6,
             // after Spear at 5.
-            OpCheckBox cloudCheck = new OpCheckBox(saint, new Vector2(5, 6 * oneFCHk + 100 - 15));
-            OpLabel cloudLabel = new OpLabel(30, 6 * oneFCHk + 100 - 10, "Saint");
+            OpCheckBox saintCheck = new OpCheckBox(saint, new Vector2(5, 6 * rowHeight + 100 - 15));
+            OpLabel saintLabel = new OpLabel(30, 6 * rowHeight + 100 - 10, "Saint");
 
-            OpCheckBox rivCheck = new OpCheckBox(rivulet, new Vector2(5, 4 * oneFCHk + 100 - 15));
-            OpLabel rivLabel = new OpLabel(30, 4 * oneFCHk + 100 - 10, "Rivulet");
+            OpCheckBox rivCheck = new OpCheckBox(rivulet, new Vector2(5, 4 * rowHeight + 100 - 15));
+            OpLabel rivLabel = new OpLabel(30, 4 * rowHeight + 100 - 10, "Rivulet");
 
-            OpCheckBox spearCheck = new OpCheckBox(spear, new Vector2(5, 5 * oneFCHk + 100 - 15));
-            OpLabel spearLabel = new OpLabel(30, 5 * oneFCHk + 100 - 10, "Spear");
+            OpCheckBox spearCheck = new OpCheckBox(spear, new Vector2(5, 5 * rowHeight + 100 - 15));
+            OpLabel spearLabel = new OpLabel(30, 5 * rowHeight + 100 - 10, "Spear");
 
-            OpCheckBox gourmandCheck = new OpCheckBox(gourmand, new Vector2(5, 7 * oneFCHk + 100 - 15));
-            OpLabel gourmandLabel = new OpLabel(30, 7 * oneFCHk + 100 - 10, "Gourmand");
+            OpCheckBox gourmandCheck = new OpCheckBox(gourmand, new Vector2(5, 7 * rowHeight + 100 - 15));
+            OpLabel gourmandLabel = new OpLabel(30, 7 * rowHeight + 100 - 10, "Gourmand");
 
-            OpCheckBox watcherCheck = new OpCheckBox(watcher, new Vector2(5, 8 * oneFCHk + 100 - 15));
-            OpLabel watcherLabel = new OpLabel(30, 8 * oneFCHk + 100 - 10, "Watcher");
+            OpCheckBox watcherCheck = new OpCheckBox(watcher, new Vector2(5, 8 * rowHeight + 100 - 15));
+            OpLabel watcherLabel = new OpLabel(30, 8 * rowHeight + 100 - 10, "Watcher");
 
-            OpCheckBox sofanthielCheck = new OpCheckBox(sofanthiel, new Vector2(5, 9 * oneFCHk + 100 - 15));
-            OpLabel sofanthielLabel = new OpLabel(30, 9 * oneFCHk + 100 - 10, "Sofanthiel");
+            OpCheckBox sofanthielCheck = new OpCheckBox(sofanthiel, new Vector2(5, 9 * rowHeight + 100 - 15));
+            OpLabel sofanthielLabel = new OpLabel(30, 9 * rowHeight + 100 - 10, "Sofanthiel");
 
-            OpCheckBox fcapCheck = new OpCheckBox(fcap_spawn_pups, new Vector2(5, 11f * oneFCHk + 100 - 15));
-            OpLabel fcapLabel = new OpLabel(30, 11 * oneFCHk + 100 - 10, "FCAP");
+            OpCheckBox fcapCheck = new OpCheckBox(fcap_spawn_pups, new Vector2(5, 11f * rowHeight + 100 - 15));
+            OpLabel fcapLabel = new OpLabel(30, 11 * rowHeight + 100 - 10, "FCAP");
 
-            OpCheckBox otherCheck = new OpCheckBox(other, new Vector2(5, 10 * oneFCHk + 100 - 15));
-            OpLabel otherLabel = new OpLabel(30, 10 * oneFCHk + 100 - 10, "Other");
+            OpCheckBox otherCheck = new OpCheckBox(other, new Vector2(5, 10 * rowHeight + 100 - 15));
+            OpLabel otherLabel = new OpLabel(30, 10 * rowHeight + 100 - 10, "Other");
 
-            moony.AddItems(headerM, cock_14, cockLabel_14, cock_15, cockLabel_15, cock_20, cockLabel_20, artiCheck, artiLabel, cloudCheck, cloudLabel,
+            slugcatSpawns.AddItems(slugcatSpawnsHeader, survivorCheck, survivorLabel, monkCheck, monkLabel, hunterCheck, hunterLabel, artiCheck, artiLabel, saintCheck, saintLabel,
                 rivCheck, rivLabel, spearCheck, spearLabel, gourmandCheck, gourmandLabel, watcherCheck, watcherLabel, sofanthielCheck, sofanthielLabel, fcapCheck,
                 fcapLabel, otherCheck, otherLabel);
-            optionTab.AddItems(moony);
+            optionTab.AddItems(slugcatSpawns);
 
             // Beecat Options
             {
@@ -218,13 +218,13 @@ public sealed class OptionsMenu : OptionInterface
 
                 OpLabel beeHead = new OpLabel(0, 0, "BeeCat Options", bigText: true);
 
-                OpCheckBox cock_1B = new OpCheckBox(beepup_varients, new Vector2(5f, -30))
+                OpCheckBox beeCheck = new OpCheckBox(beepup_varients, new Vector2(5f, -30))
                 {
                     description = Helper.BreakSentence("do beecat pups spawn as varients of bee cat or defualt slugpup?%BREAK%Not compatible with neuron glow option%BREAK%Requirement: custom bee pup colors (toggleable in BeeCat options)", 300)
                 };
-                OpLabel cock_1BL = new OpLabel(26, -25, "Use Varients");
+                OpLabel beeLabel = new OpLabel(26, -25, "Use Varients");
 
-                beeDiv.AddItems(beeHead, cock_1B, cock_1BL);
+                beeDiv.AddItems(beeHead, beeCheck, beeLabel);
                 optionTab.AddItems(beeDiv);
             }
         }
