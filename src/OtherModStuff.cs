@@ -11,8 +11,6 @@ namespace PupOnHibernation
 		/// </summary>
 		public static string handle_pups_plus(Player self)
 		{
-			string data = "";
-
 			// Do base game slugcats
 			if (self.slugcatStats != null && self.slugcatStats.name != null)
 			{
@@ -98,7 +96,7 @@ namespace PupOnHibernation
 					}
 				}
 			}
-			return data;
+			return "";
 		}
 
 		public static string handle_pup_base(Player self, bool is_pups_plus_varient, OptionsMenu options)

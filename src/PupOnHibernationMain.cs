@@ -169,8 +169,7 @@ public class PupOnHibernationMain : BaseUnityPlugin
             throw new ArgumentNullException("Register failed for " + slug_name + ". The pup_name was null or an empty string.");
         }
 
-        string[] tmpArr = [format_pup_string(pup_name)];
-        slugs_to_pups[slug_name] = tmpArr; // just use a str array to keep everything consistent
+        slugs_to_pups[slug_name] = [format_pup_string(pup_name)]; // just use a str array to keep everything consistent
     }
 
     /// <summary>
@@ -199,7 +198,7 @@ public class PupOnHibernationMain : BaseUnityPlugin
             {
                 // Ordinal suffix for the error message only: 1st, 2nd and 3rd are special-cased,
                 // and everything else gets "th", for example 4th or 11th.
-                string th = (count + 1).ToString() + "th";
+                string th = (count + 1) + "th";
                 if (count == 0) { th = "1st"; }
                 if (count == 1) { th = "2nd"; }
                 if (count == 2) { th = "3rd"; }
@@ -278,8 +277,7 @@ public class PupOnHibernationMain : BaseUnityPlugin
         // The first surviving cycle for a save only creates the counter at 0; later survivals add
         // one each.
         CycleCount cyc;
-        bool exists = cyclesSinceLastSlugpup.TryGetValue(self, out cyc);
-        if (!exists) { cyclesSinceLastSlugpup.Add(self, new CycleCount()); }
+        if (!cyclesSinceLastSlugpup.TryGetValue(self, out cyc)) { cyclesSinceLastSlugpup.Add(self, new CycleCount()); }
         else { cyc.increment_count(); }
 
         // Only Players[0] is used as "self", so in co-op the checks for food, cap and slug type
@@ -312,8 +310,7 @@ public class PupOnHibernationMain : BaseUnityPlugin
         if (food_requirement && pup_num_requirement)
         {
             CycleCount cyc;
-            bool exists = cyclesSinceLastSlugpup.TryGetValue(save, out cyc);
-            if (!exists) 
+            if (!cyclesSinceLastSlugpup.TryGetValue(save, out cyc)) 
             { 
                 cyc = new CycleCount();
                 cyclesSinceLastSlugpup.Add(save, cyc); 
@@ -390,11 +387,10 @@ public class PupOnHibernationMain : BaseUnityPlugin
 
     public string createPupString(Player self, Player chosenParent)
     {
-        // 1. create unique ID
+        // create unique ID
 
         // assign player for pup id color
-        EntityID id = self.room.world.game.GetNewID();
-        string id_str = id.ToString();
+        string id_str = self.room.world.game.GetNewID().ToString();
 
         if (options.number_of_parents.Value > 1)
         {
@@ -445,8 +441,7 @@ public class PupOnHibernationMain : BaseUnityPlugin
                     count += 1;
                 }
 
-                count = UnityEngine.Random.Range(0, values.Count);
-                id_str = values[count];
+                id_str = values[UnityEngine.Random.Range(0, values.Count)];
             }
         } // otherwise its a single parent, and we can just leave it as it is
         else if (!options.random_colors.Value) { id_str = get_color_id(chosenParent); }
@@ -519,7 +514,7 @@ public class PupOnHibernationMain : BaseUnityPlugin
                 return false;
             }
 
-            if (self.isSlugpup || (self.abstractCreature.state as PlayerState).isPup)
+            if (self.isSlugpup || self.playerState.isPup)
             {
                 Logger.LogDebug("Playing as a Slugpup");
                 return false;
@@ -1135,10 +1130,9 @@ public class PupOnHibernationMain : BaseUnityPlugin
         string text = orig(self);
 
         CycleCount cyc;
-        bool exists = cyclesSinceLastSlugpup.TryGetValue(self, out cyc);
         // Written only if a counter exists for this save. The <svB>/<svA> separators match the
         // game's save-string format.
-        if (exists) { text += "CYCLESSINCEPUP<svB>" + cyc.get_count().ToString() + "<svA>"; }
+        if (cyclesSinceLastSlugpup.TryGetValue(self, out cyc)) { text += "CYCLESSINCEPUP<svB>" + cyc.get_count() + "<svA>"; }
 
         return text;
     }
