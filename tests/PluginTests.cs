@@ -6,8 +6,8 @@ using Xunit;
 
 namespace PupOnHibernation.Tests;
 
-// One test for each job, through the plugin as the game joins it.
-public class JobTests
+// One test for each thing the plugin does, through the plugin as the game joins it.
+public class PluginTests
 {
     private static string ColourId(string pup) => pup.Split("<cA>")[1];
 
